@@ -1,0 +1,11 @@
+namespace AudioURT.SharedServiceWebApi.Models
+{
+    /// <summary>
+    /// Both fields are put straight into the lookup query string.
+    /// </summary>
+    public class ApplicationDetailsRequest
+    {
+        public string Hash { get; set; }
+        public string ApplicationName { get; set; }
+    }
+}

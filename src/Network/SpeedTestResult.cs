@@ -1,0 +1,13 @@
+namespace Network
+{
+    /// <summary>
+    /// Holds one upload rate and one download rate, such as the values from SpeedTest.
+    /// </summary>
+    public class SpeedTestResult
+    {
+        public double Upload { get; set; }
+
+        public double Download { get; set; }
+
+    }
+}
