@@ -199,7 +199,7 @@ namespace AudioURT
             }
             catch (Exception ex)
             {
-                _logWriter.WriteToLog("CheckVersion exception: " + ex.Message, RemoteLogNet.LogLevel.Error);
+                _logWriter.WriteToLog("CheckVersion exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
                 result.Succeed = false;
                 return result;
             }
@@ -243,7 +243,7 @@ namespace AudioURT
                     _hirepointId = string.Empty;
                     _username = string.Empty;
                     _domain = string.Empty;
-                    _logWriter.WriteToLog("StartSession Fail. Id: " + session.SessionId + " - ApplicantID: " + session.ApplicantId + " - ADDomain: " + session.AgentADDomain + " - ADUser: " + session.AgentADUser, RemoteLogNet.LogLevel.Error);
+                    _logWriter.WriteToLog("StartSession Fail. Id: " + session.SessionId + " - ApplicantID: " + session.ApplicantId + " - ADDomain: " + session.AgentADDomain + " - ADUser: " + session.AgentADUser, LogWriter.LogLevelEnum.Error);
                     // An empty string is the single failure signal for both an invalid session and
                     // an exception.
                     return "";
@@ -255,7 +255,7 @@ namespace AudioURT
             }
             catch (Exception ex)
             {
-                _logWriter.WriteToLog("StartSession exception: " + ex.Message, RemoteLogNet.LogLevel.Error);
+                _logWriter.WriteToLog("StartSession exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
                 return "";
             }            
         }
@@ -303,7 +303,7 @@ namespace AudioURT
                     _hirepointId = string.Empty;
                     _username = string.Empty;
                     _domain = string.Empty;
-                    _logWriter.WriteToLog("StartSessionAgent Fail. Id: " + session.SessionId + " - ApplicantID: " + session.ApplicantId + " - ADDomain: " + session.AgentADDomain + " - ADUser: " + session.AgentADUser, RemoteLogNet.LogLevel.Error);
+                    _logWriter.WriteToLog("StartSessionAgent Fail. Id: " + session.SessionId + " - ApplicantID: " + session.ApplicantId + " - ADDomain: " + session.AgentADDomain + " - ADUser: " + session.AgentADUser, LogWriter.LogLevelEnum.Error);
                     return "";
                 }
 
@@ -311,7 +311,7 @@ namespace AudioURT
             }
             catch (Exception ex)
             {
-                _logWriter.WriteToLog("StartSessionAgent exception: " + ex.Message, RemoteLogNet.LogLevel.Error);
+                _logWriter.WriteToLog("StartSessionAgent exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
                 return "";
             }
         }
@@ -367,7 +367,7 @@ namespace AudioURT
                         result.ResultMap.Add(dataResponse.MinimumRequirementForErrors[i].Key, dataResponse.MinimumRequirementForErrors[i].Value);
                     }
                     textLog = textLog + key + " - " + values;
-                    _logWriter.WriteToLog(textLog, RemoteLogNet.LogLevel.Error);
+                    _logWriter.WriteToLog(textLog, LogWriter.LogLevelEnum.Error);
 
                     return result;
                 }
@@ -378,7 +378,7 @@ namespace AudioURT
             }
             catch (Exception ex)
             {
-                _logWriter.WriteToLog("ProcessAssessmentInformation exception: " + ex.StackTrace + "             " + ex.InnerException, RemoteLogNet.LogLevel.Error);
+                _logWriter.WriteToLog("ProcessAssessmentInformation exception: " + ex.StackTrace + "             " + ex.InnerException, LogWriter.LogLevelEnum.Error);
                 result.Succeed = false;                
                 // This uses a fixed key, so on an exception ResultMap holds a single entry
                 // carrying the exception message.

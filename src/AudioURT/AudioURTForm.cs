@@ -1020,13 +1020,13 @@ namespace AudioURT
 		}
 
 		// naudio recorder handle
-		public void OnRecordingStopped(object sender, StoppedEventArgs e)
+		public void OnRecordingStopped(object sender, NAudio.Wave.StoppedEventArgs e)
 		{
 			try
 			{
 				if (InvokeRequired)
 				{
-					BeginInvoke(new EventHandler<StoppedEventArgs>(OnRecordingStopped),
+					BeginInvoke(new EventHandler<NAudio.Wave.StoppedEventArgs>(OnRecordingStopped),
 						new object[] { sender, e });
 				}
 				else

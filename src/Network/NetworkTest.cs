@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Threading;
 
 
-namespace Network
+namespace AudioURT.Network
 {
     class CodecType
     {

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 
-namespace Network
+namespace AudioURT.Network
 {
     /// <summary>
     /// Download must run before upload. Upload sends half of the downloaded bytes and then clears

@@ -1,4 +1,4 @@
-namespace Network
+namespace AudioURT.Network
 {
     /// <summary>
     /// Holds one upload rate and one download rate, such as the values from SpeedTest.
