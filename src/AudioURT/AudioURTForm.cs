@@ -1083,7 +1083,7 @@ namespace AudioURT
 				if (WinAudio.OutputFilename != null)
 				{
 					string tmpFilename = Path.Combine(WinAudio.OutputFolder,
-						WinAudio.OutputFilename);
+						WinAudio.OutputFilenameRecording);
 					if (tmpFilename.Length > 0)
 					{
 						_logWriter.WriteToLog(string.Format("AudioURT - AudioURT_FormClosed - File Delete: {0}",
