@@ -1,11 +1,13 @@
 // Stand-in for NAudio's core audio devices (NAudio.CoreAudioApi), which need Windows' audio
 // service: the endpoints are the host description's audio "playback" and "capture" names, the
 // first of each being the default. Volumes live for the run and are shared by every MMDevice of
-// an endpoint, and each change raises OnVolumeNotification, as Windows does.
+// an endpoint, and each change raises OnVolumeNotification on another thread, in order, as
+// Windows does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 using HostStandIn;
 using Newtonsoft.Json.Linq;
 
@@ -104,6 +106,7 @@ namespace NAudio.CoreAudioApi
     public class AudioEndpointVolume
     {
         private float _master = 0.5f;
+        private Task _notified = Task.FromResult(0);
 
         internal AudioEndpointVolume()
         {
@@ -126,7 +129,9 @@ namespace NAudio.CoreAudioApi
 
         internal void Notify()
         {
-            OnVolumeNotification?.Invoke(new AudioVolumeNotificationData(_master, Channels.Volumes()));
+            AudioVolumeNotificationData data = new AudioVolumeNotificationData(_master, Channels.Volumes());
+            lock (this)
+                _notified = _notified.ContinueWith(previous => OnVolumeNotification?.Invoke(data));
         }
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for NAudio's WaveIn, the Windows microphone: it hears the 16-bit PCM WAV file that the
-// host description's audio "microphone" names, in real time, about every 100 ms on another thread,
-// then silence after its end.
+// host description's audio "microphone" names, in real time, a buffer about every 100 ms, then
+// silence after its end. As WaveIn's window callback does, it raises its events on the thread that
+// started the recording when that thread has a message loop.
 using System;
 using System.Threading;
 using HostStandIn;
@@ -28,11 +29,12 @@ namespace NAudio.Wave
                     reader.Read(heard, 0, heard.Length);
                 }
             }
+            SynchronizationContext context = SynchronizationContext.Current;
             _recording = true;
-            new Thread(() => Record(heard)) { IsBackground = true }.Start();
+            new Thread(() => Record(heard, context)) { IsBackground = true }.Start();
         }
 
-        private void Record(byte[] heard)
+        private void Record(byte[] heard, SynchronizationContext context)
         {
             int chunk = WaveFormat.AverageBytesPerSecond / 10;
             for (int position = 0; ; position += chunk)
@@ -43,9 +45,17 @@ namespace NAudio.Wave
                 byte[] buffer = new byte[chunk];
                 if (position < heard.Length)
                     Array.Copy(heard, position, buffer, 0, Math.Min(chunk, heard.Length - position));
-                DataAvailable?.Invoke(this, new WaveInEventArgs(buffer, chunk));
+                Raise(context, () => DataAvailable?.Invoke(this, new WaveInEventArgs(buffer, chunk)));
             }
-            RecordingStopped?.Invoke(this, new StoppedEventArgs());
+            Raise(context, () => RecordingStopped?.Invoke(this, new StoppedEventArgs()));
+        }
+
+        private static void Raise(SynchronizationContext context, Action raise)
+        {
+            if (context == null)
+                raise();
+            else
+                context.Post(state => raise(), null);
         }
 
         public void StopRecording()
