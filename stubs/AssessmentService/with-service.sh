@@ -9,7 +9,8 @@ host=$(sed -n 's/.*key="WebApiUrlHostName" value="\([^"]*\)".*/\1/p' "$root/src/
 certs="$here/.certs"
 if [ ! -f "$certs/localhost.pem" ]; then
     mkdir -p "$certs"
-    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=AudioURT local CA" \
+    # Mono finds a CA by its name, so each one made gets a name of its own.
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=AudioURT local CA $(date +%s)" \
         -keyout "$certs/ca.key" -out "$certs/ca.pem" 2>/dev/null || exit 1
     openssl req -newkey rsa:2048 -nodes -subj "/CN=localhost" \
         -keyout "$certs/localhost.key" -out "$certs/localhost.csr" 2>/dev/null || exit 1
