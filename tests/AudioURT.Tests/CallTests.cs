@@ -138,7 +138,7 @@ namespace AudioURT.Tests
                     HttpListenerContext context = listener.GetContext();
                     byte[] body = new byte[0];
                     if (context.Request.HttpMethod == "GET")
-                        body = Enumerable.Repeat((byte)'x', 4 * 1024 * 1024).ToArray();
+                        body = Enumerable.Repeat((byte)'z', 4 * 1024 * 1024).ToArray();
                     else
                         upload = new StreamReader(context.Request.InputStream).ReadToEnd();
                     context.Response.OutputStream.Write(body, 0, body.Length);
@@ -153,8 +153,7 @@ namespace AudioURT.Tests
                 Assert.True(speedTest.GetUploadSpeed("http://127.0.0.1:" + port + "/upload") > 0);
                 server.Join();
                 Assert.Contains("name=\"file\"; filename=\"upload.dat\"", upload);
-                Assert.Contains(new string('x', 2 * 1024 * 1024) + "\r\n--", upload);
-                Assert.DoesNotContain(new string('x', 2 * 1024 * 1024 + 1), upload);
+                Assert.Equal(2 * 1024 * 1024, upload.Count(x => x == 'z'));
             }
             finally
             {
