@@ -41,9 +41,10 @@ namespace NAudio.CoreAudioApi
         private static List<MMDevice> Endpoints(DataFlow dataFlow)
         {
             List<MMDevice> devices = new List<MMDevice>();
+            JToken audio = HostDescription.Read()["audio"];
             foreach (DataFlow flow in new[] { DataFlow.Render, DataFlow.Capture })
             {
-                JArray names = (JArray)HostDescription.Read()["audio"]?[flow == DataFlow.Render ? "playback" : "capture"];
+                JArray names = (JArray)audio?[flow == DataFlow.Render ? "playback" : "capture"];
                 if (names != null && (dataFlow == flow || dataFlow == DataFlow.All))
                     devices.AddRange(names.Select(x => new MMDevice(flow + "/" + x, (string)x)));
             }
