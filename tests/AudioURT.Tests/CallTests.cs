@@ -117,6 +117,11 @@ namespace AudioURT.Tests
             Assert.Equal("a@b.example", arguments["@"]);
             Assert.Equal("true", arguments["e"]);
             Assert.Null(arguments["h"]);
+
+            // A separate value keeps its colons and equals signs.
+            arguments = new CommandLine.Utility.Arguments(new[] { "-d", @"C:\Work", "-p", "pa=ss:word" });
+            Assert.Equal(@"C:\Work", arguments["d"]);
+            Assert.Equal("pa=ss:word", arguments["p"]);
         }
 
         [Fact]

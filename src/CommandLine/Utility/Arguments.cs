@@ -14,10 +14,10 @@ namespace CommandLine.Utility
         public void Build(string[] Args)
         {
             Parameters = new StringDictionary();
-            // A leading "-", "--" or "/" marks a switch, and "=" or ":" splits its name from an
-            // inline value. With at most 3 parts, "/out:c:\x" gives "", "out", "c:\x", so later
-            // colons stay in the value.
-            Regex Spliter = new Regex(@"^-{1,2}|^/|=|:",
+            // A leading "-", "--" or "/" marks a switch, and the first "=" or ":" after it splits
+            // its name from an inline value. "/out:c:\x" gives "", "out", "c:\x", so later colons
+            // stay in the value, and an argument with no such mark, such as "c:\x", is one value.
+            Regex Spliter = new Regex(@"^-{1,2}|^/|(?<=^(?:-{1,2}|/)[^=:]*)[=:]",
                 RegexOptions.IgnoreCase | RegexOptions.Compiled);
             // Strips one optional quote from each end of a value.
             Regex Remover = new Regex(@"^['""]?(.*?)['""]?$",
