@@ -108,6 +108,9 @@ namespace AudioURT.Network
             double lastRTT = 0;
             foreach (PingReply pingReply in pingReplies)
             {
+                // A failed reply has no round trip, so it is left out.
+                if (pingReply.Status != IPStatus.Success)
+                    continue;
                 // ignore the first value 
                 if (lastRTT != 0)
                 {
@@ -116,7 +119,13 @@ namespace AudioURT.Network
                 lastRTT = pingReply.RoundtripTime;
             }
 
-            return jitter / (pingReplies.Count - 1);
+            // A single reply gives no change to measure, so the jitter is 0.
+            if (pingReplies.Count > 1)
+            {
+                jitter = jitter / (pingReplies.Count - 1);
+            }
+
+            return jitter;
         }
 
         private static double GetPacketLossPerc(List<PingReply> pingReplies)
@@ -145,6 +154,7 @@ namespace AudioURT.Network
 
             Ping pingSender = new Ping();
             List<PingReply> pingReplies = new List<PingReply>();
+            using (pingSender)
             for (int index = 0; index < nRetries; index++)
             {
                 // Parse accepts only a literal IP address. A host name throws.
@@ -158,7 +168,8 @@ namespace AudioURT.Network
             double jitter = GetJitter(pingReplies);
 
             // Example: latency 40 and jitter 5 give d = 60 and Id = 93.2 - 1.5 = 91.7. A loss of
-            // 0.1 then gives 91.45.
+            // 0.1 then gives 91.45. The codec's impairment Y1 + Y2 * ln(1 + Y3 * loss) comes off
+            // last: with no loss, 0 for G711 and 11 for G.729, so 91.7 becomes 80.7 with G.729.
             double d = latency + jitter * 2 + 10; // Jitter Buffer
             double Id = 0.0;
             // Both branches give 4 at d = 160, so the score is continuous there.
@@ -172,6 +183,7 @@ namespace AudioURT.Network
                 Id = 93.2 - (d - 120) / 10;
             }
             Id -= PacketLossPerc * 2.5;
+            Id -= codec.Y1 + codec.Y2 * Math.Log(1 + codec.Y3 * PacketLossPerc);
             return Id;
         }
     };

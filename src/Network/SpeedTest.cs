@@ -33,7 +33,9 @@ namespace AudioURT.Network
                 }
                 finish = Math.Floor(Convert.ToDouble(Environment.TickCount - st));
 
-                timeTaken = (finish) / 1000;
+                // A transfer within one tick counts as 1 ms, so the speed is never NaN or
+                // infinite.
+                timeTaken = Math.Max(finish, 1) / 1000;
                 // The size counts only whole MiB because of integer division. MiB/s × 8 gives
                 // Mbit/s, so 10 MiB in 2 s gives 5 × 8 = 40.
                 speed = Math.Round((((length / 1024) / 1024) / timeTaken), 2);
@@ -71,12 +73,14 @@ namespace AudioURT.Network
                 string boundary = "------------------------" +
                       DateTime.Now.Ticks.ToString("x");
                 objWebClient.Proxy = new WebProxy();
+                // Latin-1 maps each byte to one character and back, so the data is sent unchanged.
+                objWebClient.Encoding = Encoding.GetEncoding("ISO-8859-1");
                 string Dataenc = objWebClient.Encoding.GetString(data);
                 objWebClient.Headers.Add("Content-Type",
                       "multipart/form-data; boundary=" +
                       boundary);
 
-                // The payload goes as text in a single multipart field named "file".
+                // The payload goes as Latin-1 text in a single multipart field named "file".
                 var header = string.Format(
                                  "--{0}\r\nContent-Disposition: form-data; "
                + "name=\"file\"; filename=\"upload.dat\""
@@ -95,7 +99,7 @@ namespace AudioURT.Network
 
             // The elapsed time also covers building the request and receiving the response.
             finish = Math.Floor(Convert.ToDouble(Environment.TickCount - st));
-            timeTaken = (finish) / 1000;
+            timeTaken = Math.Max(finish, 1) / 1000;
             speed = Math.Round((((length / 1024) / 1024) / timeTaken), 2);
             speed = speed * 8;
             data = null;

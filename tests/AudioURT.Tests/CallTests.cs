@@ -102,9 +102,12 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void GetRScoreScoresTheLoopback()
+        public void GetRScoreScoresTheLoopbackByCodec()
         {
-            Assert.InRange(AudioURT.Network.Network.GetRScore("127.0.0.1", CodecType.DEFAULT, 3), 88, 93.2);
+            // G711 has no impairment of its own, and a single ping scores too.
+            Assert.InRange(AudioURT.Network.Network.GetRScore("127.0.0.1", CodecType.G711, 1), 88, 93.2);
+            // G.729's own impairment is 11.
+            Assert.InRange(AudioURT.Network.Network.GetRScore("127.0.0.1", CodecType.DEFAULT, 3), 77, 82.2);
         }
 
         [Fact]
