@@ -595,26 +595,25 @@ new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapter");
             List<ManagementObject>.Enumerator e = s.Get().Cast<ManagementObject>().OrderBy(x => x["IPConnectionMetric"]).ToList().GetEnumerator();
             while (e.MoveNext()) {
                 ManagementObject m = e.Current;
-                // If no Win32_NetworkAdapter matches the InterfaceIndex, o is null and the Name
-                // lookup below throws.
+                // An adapter that no Win32_NetworkAdapter matches on InterfaceIndex is skipped.
                 ManagementObject o = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapter WHERE InterfaceIndex = " + m["InterfaceIndex"]).Get().OfType<ManagementObject>().FirstOrDefault();
+                if (o == null) continue;
                 ManagementScope n = new ManagementScope(@"\\.\ROOT\WMI");
                 string adapterName = Convert.ToString(o["Name"]).Replace("\\", "\\\\").Replace("'", "\\'");
                 ObjectQuery q = new ObjectQuery("SELECT * FROM MSNdis_PhysicalMediumType WHERE InstanceName = '" + adapterName + "'");
                 // The medium type comes from the root\WMI namespace, matched on the adapter name,
                 // and the name is escaped first so that backslashes and quotes stay inside the WQL
-                // string literal. If no MSNdis_PhysicalMediumType instance matches, FirstOrDefault
-                // yields null, the indexer throws, and the whole call fails because nothing here
-                // catches it.
-                int v = Convert.ToInt32(new ManagementObjectSearcher(n, q).Get().OfType<ManagementObject>().FirstOrDefault()["NdisPhysicalMediumType"]);
-                // This resets the label on every pass, so once the loop ends UsedConnection
-                // reflects only the last adapter in metric order, whatever the "Unknown" checks
-                // below test for.
-                r.UsedConnection = "Unknown";
+                // string literal. An adapter with no MSNdis_PhysicalMediumType instance, such as a
+                // VPN adapter, is skipped.
+                ManagementObject medium = new ManagementObjectSearcher(n, q).Get().OfType<ManagementObject>().FirstOrDefault();
+                if (medium == null) continue;
+                int v = Convert.ToInt32(medium["NdisPhysicalMediumType"]);
+                // UsedConnection is set only while it is still "Unknown", so the first WIFI or LAN
+                // adapter in metric order, the one Windows prefers, decides it.
                 switch(v)
                 {
                     // Only medium types 9 and 0 set a flag. Any other value leaves UsedConnection
-                    // at "Unknown" for this adapter.
+                    // as it was.
                     case 9: // WIFI
                         r.WifiActive = true;
                         // This runs netsh once for each wireless adapter it finds, so with several

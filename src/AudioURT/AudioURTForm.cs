@@ -1559,10 +1559,11 @@ namespace AudioURT
 					RegistryKey calnotoKey = softwareKey.OpenSubKey("CalnoTo", true);
 					if (calnotoKey != null)
 					{
-						RegistryKey assessmentKey = calnotoKey.OpenSubKey("Assessment", true);
+						// CreateSubKey opens the key when it exists and creates it when it doesn't.
+						RegistryKey assessmentKey = calnotoKey.CreateSubKey("Assessment");
 						if (assessmentKey != null)
 						{
-							RegistryKey urtKey = assessmentKey.OpenSubKey("URT", true);
+							RegistryKey urtKey = assessmentKey.CreateSubKey("URT");
 							urtKey.SetValue("Succeed", "YES");
 						}
 					}
@@ -1779,6 +1780,8 @@ namespace AudioURT
 			catch (Exception ex)
 			{
 				_logWriter.WriteToLog("WorkerCheckVersion exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
+				// A failed check, as CheckVersion gives one: Succeed false and no link.
+				e.Result = new CheckVersionResult();
 			}
 		}
 
@@ -1843,6 +1846,8 @@ namespace AudioURT
 			catch (Exception ex)
 			{
 				_logWriter.WriteToLog("WorkerGetRequirementUrl exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
+				// No link, as GetUSBRequirenentLink gives on a failure.
+				e.Result = string.Empty;
 			}
 		}
 
@@ -1937,6 +1942,8 @@ namespace AudioURT
 			catch (Exception ex)
 			{
 				_logWriter.WriteToLog("WorkerCheckWindowsUpdate exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
+				// The answer GetWindowsUpdateCount gives on a failure.
+				e.Result = "Error";
 			}
 		}
 
@@ -1954,6 +1961,8 @@ namespace AudioURT
 			catch (Exception ex)
 			{
 				_logWriter.WriteToLog("WorkerCheckWindowsUpdate exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
+				// The answer DownloadWindowsUpdate gives on a failure.
+				e.Result = "Error occured while installing the updates";
 			}
 		}
 
@@ -1996,6 +2005,8 @@ namespace AudioURT
 			catch (Exception ex)
 			{
 				_logWriter.WriteToLog("WorkerCheckNetworkConnection exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
+				// An empty result fails the check.
+				e.Result = string.Empty;
 			}
 		}
 
@@ -2007,8 +2018,8 @@ namespace AudioURT
 				_backgroundWorker.Dispose();
 
 			// The result is expected to hold at least two comma-separated flags. The check passes
-			// only when both are "No": "No,No" passes, while "No,Yes" or "Yes,No" fails. Fewer
-			// than two parts throws on the index.
+			// only when both are "No": "No,No" passes, while "No,Yes", "Yes,No" or an empty result
+			// fails. "No" alone throws on the index.
 			var URLused_networkpassed = e.Result.ToString().Split(',');
 			NetworkConnectionTest = (URLused_networkpassed[0] == "No" && URLused_networkpassed[1] =="No")? "Pass" : "Fail";
 
@@ -2152,13 +2163,15 @@ namespace AudioURT
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
 				foreach (ManagementObject obj in searcher.Get())
 				{
-					if (Convert.ToInt64(obj["Size"]) > 0)
+					// Only a disk that is one of the USB devices found above counts, so an
+					// internal SCSI disk is never the one compared.
+					if (Convert.ToInt64(obj["Size"]) > 0 && info.Any(x => Convert.ToString(x["DeviceID"]) == Convert.ToString(obj["PNPDeviceID"])))
 					{
 						if (obj["InterfaceType"].ToString().StartsWith("USB") || obj["InterfaceType"].ToString().StartsWith("SCSI"))
 						{
 							// Integer division by 1,048,576,000 (1000 × 1,048,576) truncates the
 							// result. A disk reporting 16,008,609,792 bytes gives 15. The loop
-							// keeps overwriting this value, so the last USB or SCSI disk with a
+							// keeps overwriting this value, so the last such disk with a
 							// non-zero size is the one compared.
 							usbDetail.Size_GB = (Convert.ToInt64(obj["Size"]) / 1048576000);
 						}
@@ -2484,6 +2497,8 @@ namespace AudioURT
 			catch (Exception ex)
 			{
 				_logWriter.WriteToLog("WorkerStartSessionAgent exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
+				// No session, as StartSessionAgent gives on a failure.
+				e.Result = string.Empty;
 			}
 		}
 
@@ -2614,10 +2629,10 @@ namespace AudioURT
 					// Send information to Hiring
 					InformStableNetwork(isValidRscore);
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
-
-					throw;
+					// The report is already made, so a failed hiring notice is only logged.
+					_logWriter.WriteToLog("InformStableNetwork exception: " + ex.Message, LogWriter.LogLevelEnum.Error);
 				}
 			}
 			catch (Exception ex)
@@ -2682,9 +2697,9 @@ namespace AudioURT
 			{
 				foreach (var stringUUID in InternallyCreatedUUIDs)
 				{
-					// The comparison ignores case. A null list or no match returns 0; any match
-					// returns 1.
-					if (stringUUID.ToLower() == uuid.ToLower())
+					// The comparison ignores case. A null list, no machine id or no match returns
+					// 0; any match returns 1.
+					if (string.Equals(stringUUID, uuid, StringComparison.OrdinalIgnoreCase))
 					{
 						found = 1;
 					}
@@ -2868,10 +2883,15 @@ namespace AudioURT
 
 				_rscore = (double)e.Result;
 				// Scores of 100 or more are stored, shown and reported as 99.99, so the slider
-				// gets 99 at most. For example, 101.2 becomes 99.99.
+				// gets 99 at most. For example, 101.2 becomes 99.99. A score below 0 becomes 0,
+				// the slider's minimum.
 				if (_rscore >= 100)
 				{
 					_rscore = 99.99;
+				}
+				else if (_rscore < 0)
+				{
+					_rscore = 0;
 				}
 				// The cast truncates, so 85.7 puts the slider at 85. _rscoreSet is still false
 				// here, so the value-changed handler does not adjust the slider yet.

@@ -243,11 +243,11 @@ namespace AudioURT
         {
             uint vol = 0;
             Win32.waveOutGetVolume(IntPtr.Zero, out vol);
-            // The low word of the waveOut volume runs 0..65535, so the modulo wraps it rather than
-            // scaling it; for example 0xFFFF gives 35 and 32768 gives 68. Master and fine volume
-            // always get the same value here.
-            _masterVol = (int)(vol & 0xFFFF) % 100;
-            _fineVol = (int)(vol & 0xFFFF) % 100;
+            // The low word of the waveOut volume runs 0..65535 and is scaled to 0..100; for
+            // example 0xFFFF gives 100 and 32768 gives 50. Master and fine volume always get the
+            // same value here.
+            _masterVol = (int)((vol & 0xFFFF) * 100 / 0xFFFF);
+            _fineVol = (int)((vol & 0xFFFF) * 100 / 0xFFFF);
         }
 
         public static int GetWaveInDeviceIdByName(string name)
@@ -367,6 +367,8 @@ namespace AudioURT
             catch (Exception ex)
             {
                 _logWriter.WriteToLog("WinAudio - winmmStartRecord - exception: " + ex.Message);
+                // StartRecording set the flag before the recorder failed to start.
+                _isRecording = false;
             }
 
 
@@ -471,9 +473,12 @@ namespace AudioURT
                 _AudioURT.OnWmmRecordingStopped(null, null);
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logWriter.WriteToLog("WinAudio - OnRecordingStopped - exception: " + ex.Message);
                 RecordedBytes.Clear();
+                // The form is told even when the file could not be written.
+                _AudioURT.OnWmmRecordingStopped(null, null);
             }
             finally
             {
@@ -525,9 +530,11 @@ namespace AudioURT
 
                 return winmmGetPlayTempFilename();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // On failure an empty path is returned, and PlayFile receives it.
+                // On failure the cause is logged and an empty path is returned, and PlayFile
+                // receives it.
+                _logWriter.WriteToLog("WinAudio - winmmCreatePlaybackFilename - exception: " + ex.Message);
                 return "";
             }
         }

@@ -82,7 +82,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private readonly string _className;
 
@@ -96,6 +96,10 @@ namespace System.Management
             return new ManagementObjectCollection(Instances(@"root\cimv2", _className).ToList());
         }
 
+        public void Dispose()
+        {
+        }
+
         internal static IEnumerable<ManagementObject> Instances(string wmiNamespace, string className)
         {
             JObject namespaces = (JObject)HostDescription.Read()["wmi"];
@@ -107,7 +111,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> _objects;
 
@@ -120,9 +124,13 @@ namespace System.Management
         {
             return _objects.GetEnumerator();
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementBaseObject
+    public class ManagementBaseObject : IDisposable
     {
         private readonly Dictionary<string, object> _properties =
             new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
@@ -149,6 +157,10 @@ namespace System.Management
             object value;
             _properties.TryGetValue(propertyName, out value);
             return value;
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -89,6 +89,18 @@ namespace AudioURT.Tests
             Assert.StartsWith("BFEBFBFF000906EADell Inc.1.9.1", UUIDManager.GetHardwareString());
             Assert.Equal(SampleMachine, new UUIDManager(Constants.URT_APIHASH).GetUUID());
             Assert.Equal(SampleMachine, UUIDManager.StoredUuid);
+
+            // Hardware that can't be read gives no identifier, not one made from an empty string.
+            Environment.SetEnvironmentVariable("URT_HOST", "/nonexistent/host.json");
+            try
+            {
+                Assert.Null(new UUIDManager(Constants.URT_APIHASH).GetUUID());
+                Assert.Equal(SampleMachine, UUIDManager.StoredUuid);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("URT_HOST", null);
+            }
         }
 
         [Fact]

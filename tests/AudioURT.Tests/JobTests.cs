@@ -76,6 +76,17 @@ namespace AudioURT.Tests
                     }
                 });
             }
+            // Hardware that can't be read gives no machine id, and the start ends on the ISA message.
+            Ui.Run(() =>
+            {
+                Environment.SetEnvironmentVariable("URT_HOST", "/nonexistent/host.json");
+                using (Ui ui = new Ui(Ui.Ana))
+                {
+                    Assert.Equal("1", AssessmentWebService.Uuid);
+                    Assert.True(ui.Shown("lblISAnotFound"));
+                    Assert.False(ui.Wizard.NextEnabled);
+                }
+            });
         }
 
         [Fact]
@@ -338,8 +349,27 @@ namespace AudioURT.Tests
                     Assert.False(ui.Shown("lblNetworkConnectionTestFail"));
                     Assert.Equal("Pass", ui.Get<string>("NetworkConnectionTest"));
                     Assert.True(ui.Wizard.NextEnabled);
+
+                    // The preferred wired adapter decides over a Wi-Fi one behind it, and an
+                    // adapter with no medium record, such as a VPN's, is passed over.
+                    Ui.Host(host => Adapter(host, 18, 50, "Intel(R) Wi-Fi 6 AX201 160MHz", 9));
+                    ui.Click("btnNetworkConnection");
+                    Assert.Equal("Pass", ui.Get<string>("NetworkConnectionTest"));
+                    Ui.Host(host => Adapter(host, 30, 35, "Cisco AnyConnect Virtual Miniport Adapter", null));
+                    ui.Click("btnNetworkConnection");
+                    Assert.Equal("Pass", ui.Get<string>("NetworkConnectionTest"));
                 }
             });
+        }
+
+        static void Adapter(JObject host, int index, int metric, string name, int? medium)
+        {
+            ((JArray)Ui.Wmi(host, "Win32_NetworkAdapterConfiguration")).Add(new JObject
+                { ["Description"] = name, ["IPEnabled"] = true, ["InterfaceIndex"] = index, ["IPConnectionMetric"] = metric });
+            ((JArray)Ui.Wmi(host, "Win32_NetworkAdapter")).Add(new JObject
+                { ["Name"] = name, ["InterfaceIndex"] = index, ["PNPDeviceID"] = @"ROOT\NET\00" + index, ["NetConnectionStatus"] = 2 });
+            if (medium != null)
+                ((JArray)Ui.Wmi(host, "MSNdis_PhysicalMediumType", @"root\WMI")).Add(new JObject { ["InstanceName"] = name, ["NdisPhysicalMediumType"] = medium });
         }
 
         [Fact]
@@ -415,6 +445,30 @@ namespace AudioURT.Tests
             using (RegistryKey urt = Registry.LocalMachine.OpenSubKey(@"Software\CalnoTo\Assessment\URT"))
                 Assert.Equal("YES", urt.GetValue("Succeed"));
             Assert.Contains("track [User readiness test]: URT Succeeded", File.ReadAllText(RemoteLogNet.RemoteLog.FilePath));
+
+            // The key is written under vendor keys that exist in part, and a hiring service that
+            // refuses the notice does not stop the pass.
+            foreach (string existing in new[] { @"Software\CalnoTo", @"Software\CalnoTo\Assessment" })
+            {
+                using (RegistryKey software = Registry.LocalMachine.CreateSubKey("Software"))
+                    software.DeleteSubKeyTree("CalnoTo", false);
+                Registry.LocalMachine.CreateSubKey(existing).Dispose();
+                Ui.Run(() =>
+                {
+                    using (Ui ui = new Ui(Ui.Ana))
+                    {
+                        ui.Set("USBResult", "True");
+                        ui.Set("NetworkConnectionTest", "Pass");
+                        ui.Set("_isUpdated", "Yes");
+                        ui.GoTo("WizardPageFinish");
+                        AssessmentWebService.HirepointId = "9999";
+                        ui.Next();
+                        Assert.True(ui.Form.IsDisposed);
+                    }
+                });
+                using (RegistryKey urt = Registry.LocalMachine.OpenSubKey(@"Software\CalnoTo\Assessment\URT"))
+                    Assert.Equal("YES", urt?.GetValue("Succeed"));
+            }
         }
 
         [Fact]

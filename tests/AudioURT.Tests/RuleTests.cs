@@ -57,6 +57,16 @@ namespace AudioURT.Tests
                     Assert.Equal("Your USB drive doesn't meet our specs. Incorrect Model.", Check(ui));
                     Ui.Host(host => Ui.Wmi(host, "Win32_DiskDrive")[1]["Size"] = 4000000000);
                     Assert.Equal("Your USB drive doesn't meet our specs. Incorrect Size.", Check(ui));
+                    // An internal SCSI disk listed after the drive is not the one measured.
+                    Ui.Host(host =>
+                    {
+                        JArray disks = (JArray)Ui.Wmi(host, "Win32_DiskDrive");
+                        disks[1]["Size"] = 4000000000;
+                        JToken internalDisk = disks[0];
+                        internalDisk.Remove();
+                        disks.Add(internalDisk);
+                    });
+                    Assert.Equal("Your USB drive doesn't meet our specs. Incorrect Size.", Check(ui));
 
                     Ui.Host(host => ((JArray)Ui.Wmi(host, "Win32_USBControllerDevice")).RemoveAt(1));
                     ui.Click("USBTestBtn");
@@ -94,6 +104,11 @@ namespace AudioURT.Tests
                     Ui.Host(host => ((JArray)Ui.Wmi(host, "Win32_NetworkAdapter")).Add(JObject.Parse(
                         @"{ 'Name': 'Mobile Broadband', 'PNPDeviceID': 'USB\\VID_12D1&PID_1506\\6&2A1D&0&2', 'NetConnectionStatus': 2 }")));
                     AssertFails(ui);
+
+                    // A check that can't read the adapters fails, and can be run again.
+                    Environment.SetEnvironmentVariable("URT_HOST", "/nonexistent/host.json");
+                    AssertFails(ui);
+                    Assert.True(ui.Wizard.NextEnabled && ui.Get<Button>("btnNetworkConnection").Enabled);
                 }
             });
         }
@@ -146,7 +161,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void RScorePassesFromTheMinimumOnAndIsCappedAt9999()
+        public void RScorePassesFromTheMinimumOnAndIsKeptBetween0And9999()
         {
             Ui.Run(() =>
             {
@@ -168,6 +183,11 @@ namespace AudioURT.Tests
                     Assert.Equal(99.99, ui.Get<double>("_rscore"));
                     Assert.Equal("99.99", ui.Text("lblRScore"));
                     Assert.Equal(99, ui.Get<MB.Controls.ColorSlider>("trackBarRScore").Value);
+
+                    Score(ui, -14.2);
+                    Assert.Equal(0, ui.Get<double>("_rscore"));
+                    Assert.Equal(0, ui.Get<MB.Controls.ColorSlider>("trackBarRScore").Value);
+                    Assert.Equal(System.Drawing.Color.Red, ui.Get<Label>("lblRScore").BackColor);
                 }
             });
         }

@@ -81,13 +81,13 @@ namespace AudioURT.SharedServiceWebApi
             string hardwareString = string.Empty;
             try
             {
-                // If any lookup throws, the result is empty, not partial, because the assignment
-                // never completes.
+                // If any lookup throws, the exception goes on to the caller: an empty string would
+                // be sent as this machine's fingerprint.
                 hardwareString = cpuId() + biosId() + baseId() + memoryId();
             }
             catch (Exception)
             {
-
+                throw;
             }
             return hardwareString;
         }
@@ -175,7 +175,10 @@ namespace AudioURT.SharedServiceWebApi
                 catch
                 {
                 }
+                mo.Dispose();
             }
+            moc.Dispose();
+            mc.Dispose();
             return result;
         }
 

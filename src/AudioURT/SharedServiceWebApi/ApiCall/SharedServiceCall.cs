@@ -24,13 +24,13 @@ namespace AudioURT.SharedServiceWebApi.ApiCall
             try
             {
                 String urlString = @"https://" + PublicDomainName + "/" + SubDomain + "/api/Application";
-                // Query values are appended without URL encoding, so characters like '&' or spaces
-                // in them change the query.
+                // Query values are URL-encoded, so characters like '&' or spaces in them reach the
+                // service unchanged.
                 var requestString = urlString
                     + "/?hash="
-                    + applicationDetailsRequest.Hash
+                    + WebUtility.UrlEncode(applicationDetailsRequest.Hash)
                     + "&applicationName="
-                    + applicationDetailsRequest.ApplicationName;
+                    + WebUtility.UrlEncode(applicationDetailsRequest.ApplicationName);
 
                 // This JSON is never sent; the request goes out as a GET carrying only the query
                 // string.

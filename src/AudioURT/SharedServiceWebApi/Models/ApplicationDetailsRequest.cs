@@ -1,7 +1,7 @@
 namespace AudioURT.SharedServiceWebApi.Models
 {
     /// <summary>
-    /// Both fields are put straight into the lookup query string.
+    /// Both fields go, URL-encoded, into the lookup query string.
     /// </summary>
     public class ApplicationDetailsRequest
     {
