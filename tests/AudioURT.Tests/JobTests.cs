@@ -11,14 +11,14 @@ using Xunit;
 namespace AudioURT.Tests
 {
     /// <summary>
-    /// One test a job of ../shared/JOBS.md that lives in the form, driven as a user would.
+    /// One test a job that lives in the form, driven as a user would.
     /// </summary>
     public class JobTests
     {
         const string SampleMachine = "9ab8c848-0765-2842-1015-5302b2bad689";
 
         [Fact]
-        public void Job01_StartShowsTheWelcomePageAndStartsSessionsFromTheCommandLine()
+        public void StartShowsTheWelcomePageAndStartsSessionsFromTheCommandLine()
         {
             Ui.Run(() =>
             {
@@ -55,7 +55,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job02_LoadGetsTheMachineIdChecksTheVersionAndReadsTheSettings()
+        public void LoadGetsTheMachineIdChecksTheVersionAndReadsTheSettings()
         {
             using (Service.Data(data =>
             {
@@ -90,7 +90,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job03_ApplicantLoginStartsTheSessionAndChecksTheMachine()
+        public void ApplicantLoginStartsTheSessionAndChecksTheMachine()
         {
             Ui.Run(() =>
             {
@@ -123,7 +123,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job04_EmployeeLoginStartsTheAgentSessionAndChecksTheMachine()
+        public void EmployeeLoginStartsTheAgentSessionAndChecksTheMachine()
         {
             Ui.Run(() =>
             {
@@ -156,7 +156,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job05_DevicePageListsTheDevicesAndTheSkipBoxJumpsToTheNetworkPage()
+        public void DevicePageListsTheDevicesAndTheSkipBoxJumpsToTheNetworkPage()
         {
             Ui.Run(() =>
             {
@@ -186,7 +186,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job06_PlaybackPagePlaysAndStopsTheSoundAndSetsTheVolumes()
+        public void PlaybackPagePlaysAndStopsTheSoundAndSetsTheVolumes()
         {
             Ui.Run(() =>
             {
@@ -213,7 +213,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job07_MicrophonePageRecordsPlaysBackAndStopsByItselfAt30Seconds()
+        public void MicrophonePageRecordsPlaysBackAndStopsByItselfAt30Seconds()
         {
             string recording = Path.Combine(Path.GetTempPath(), "AudioURT_recording.wav");
             Ui.Run(() =>
@@ -268,7 +268,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job08_NetworkQualityPageShowsTheRScoreAgainstTheMinimum()
+        public void NetworkQualityPageShowsTheRScoreAgainstTheMinimum()
         {
             Ui.Run(() =>
             {
@@ -298,7 +298,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job09_UsbPageChecksTheDriveAndAnSrwFolderPassesItOver()
+        public void UsbPageChecksTheDriveAndAnSrwFolderPassesItOver()
         {
             Ui.Run(() =>
             {
@@ -336,7 +336,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job10_NetworkConnectionPagePassesAWiredConnection()
+        public void NetworkConnectionPagePassesAWiredConnection()
         {
             Ui.Run(() =>
             {
@@ -373,7 +373,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job11_WindowsUpdatePageFindsTheSystemUpToDate()
+        public void WindowsUpdatePageFindsTheSystemUpToDate()
         {
             Ui.Run(() =>
             {
@@ -390,7 +390,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job12_CameraPageListsTheCameras()
+        public void CameraPageListsTheCameras()
         {
             Ui.Run(() =>
             {
@@ -413,7 +413,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job13_FinishReportsThePassTellsHiringWritesTheRegistryAndCloses()
+        public void FinishReportsThePassTellsHiringWritesTheRegistryAndCloses()
         {
             using (RegistryKey software = Registry.LocalMachine.CreateSubKey("Software"))
                 software.DeleteSubKeyTree("CalnoTo", false);
@@ -472,7 +472,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job13_ARefusedReportShowsAMessageAndStays()
+        public void ARefusedReportShowsAMessageAndStays()
         {
             Ui.Run(() =>
             {
@@ -489,7 +489,7 @@ namespace AudioURT.Tests
         }
 
         [Fact]
-        public void Job14_CancelReportsAFailWhenAgreedToFixAndCloses()
+        public void CancelReportsAFailWhenAgreedToFixAndCloses()
         {
             int before = Service.ResultCount();
             Ui.Run(() =>
