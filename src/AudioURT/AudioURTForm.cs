@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using AudioURT.Models;
 using AudioURT.SharedServiceWebApi;
 using AudioURT.SharedServiceWebApi.Models;
-using AudioURT.Utility;
 using DirectShowLib;
 using Microsoft.Win32;
 using NAudio.Wave;
@@ -110,7 +109,7 @@ namespace AudioURT
 		/// <summary>
 		/// check flag is true when USB is present else false
 		/// </summary>
-		private bool test;
+		private bool _usbPresent;
 
 		/// <summary>
 		/// windows update result (yes- system is updated, No-system is not updated, Error- Error while checking)
@@ -175,8 +174,6 @@ namespace AudioURT
 		private string NetworkConnectionTest = "Fail";
 
 		private GetUSBConfigRequest usbDetailReq = new GetUSBConfigRequest();
-
-		private readonly TextLogWriter textLogWriter = new TextLogWriter();
 
 		public AudioURTForm()
 		{
@@ -1396,12 +1393,11 @@ namespace AudioURT
 			{
 				// One WMI query runs per device address, and the address already carries its own
 				// quotes.
-				foreach (ManagementBaseObject o in
+				foreach (ManagementBaseObject device in
 					QueryMi(
 						"Select * from Win32_PnPEntity where PNPDeviceID = " +
 						usbDeviceAddress))
 				{
-					var device = o;
 					usbMis.Add(device);
 				}
 			}
@@ -1874,12 +1870,11 @@ namespace AudioURT
 			lblUSBErrorLink.Links.Add(link);
 			// Removing the handler before adding it keeps exactly one attached, however many times
 			// the check fails.
-			LinkLabelLinkClickedEventHandler tempEventHandler = USBErrorLinkedLabelClicked;
-			lblUSBErrorLink.LinkClicked -= tempEventHandler;
-			lblUSBErrorLink.LinkClicked += tempEventHandler;
+			lblUSBErrorLink.LinkClicked -= USBErrorLinkedLabelClicked;
+			lblUSBErrorLink.LinkClicked += USBErrorLinkedLabelClicked;
 
 			// USB device present
-			if (test)
+			if (_usbPresent)
 			{
 				lblfailmsg.Visible = true;
 
@@ -2020,8 +2015,8 @@ namespace AudioURT
 			// The result is expected to hold at least two comma-separated flags. The check passes
 			// only when both are "No": "No,No" passes, while "No,Yes", "Yes,No" or an empty result
 			// fails. "No" alone throws on the index.
-			var URLused_networkpassed = e.Result.ToString().Split(',');
-			NetworkConnectionTest = (URLused_networkpassed[0] == "No" && URLused_networkpassed[1] =="No")? "Pass" : "Fail";
+			var networkFlags = e.Result.ToString().Split(',');
+			NetworkConnectionTest = (networkFlags[0] == "No" && networkFlags[1] =="No")? "Pass" : "Fail";
 
 			if (NetworkConnectionTest == "Pass")
 			{
@@ -2124,18 +2119,14 @@ namespace AudioURT
 				}
 
 				e.Result = AssessmentWebService.GetAllUSBDetailList(worker, e);
-				List<GetUSBConfigRequest> result = new List<GetUSBConfigRequest>();
-				result = (List<GetUSBConfigRequest>)e.Result;
-				List<GetUSBConfigRequest> TempResult = new List<GetUSBConfigRequest>();
+				List<GetUSBConfigRequest> result = (List<GetUSBConfigRequest>)e.Result;
 				// Only configurations with IsActive 1 are allowed. When the OS caption contains
 				// "Windows 8.1", IsWin8Active must also be 1.
-				TempResult = result.Where(x => x.IsActive == 1).ToList();
-				e.Result = TempResult;
+				List<GetUSBConfigRequest> activeConfigs = result.Where(x => x.IsActive == 1).ToList();
+				e.Result = activeConfigs;
 				if (getOSDetails.Contains("Windows 8.1"))
 				{
-					List<GetUSBConfigRequest> TempResultW8Rel = new List<GetUSBConfigRequest>();
-					TempResultW8Rel = TempResult.Where(x => x.IsWin8Active == 1).ToList();
-					e.Result = TempResultW8Rel;
+					e.Result = activeConfigs.Where(x => x.IsWin8Active == 1).ToList();
 				}
 			}
 			catch (Exception ex)
@@ -2156,8 +2147,7 @@ namespace AudioURT
 				check_model = 0;
 				check_size = 0;
 
-				var result = new List<GetUSBConfigRequest>();
-				result = (List<GetUSBConfigRequest>)e.Result;
+				var result = (List<GetUSBConfigRequest>)e.Result;
 
 				//It's possible to get multiple USBs attached to the system, so we are going to loop through them
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
@@ -2177,7 +2167,7 @@ namespace AudioURT
 						}
 					}
 				}
-				test = false;
+				_usbPresent = false;
 				foreach (var device in info)
 				{
 					foreach (var prop in device.Properties)
@@ -2204,12 +2194,12 @@ namespace AudioURT
 				// USB Present on the device
 				if (deviceInfo != null)
 				{
-					// test marks that a drive was found. A later failure screen then reports a
-					// spec mismatch rather than a missing device.
+					// _usbPresent marks that a drive was found. A later failure screen then reports
+					// a spec mismatch rather than a missing device.
 					if (deviceInfo.Substring(0, 7) == "USBSTOR" || deviceInfo.Substring(0, 4) == "SCSI")
 					{
 						// Flag to identify namely pass or fail
-						test = true;
+						_usbPresent = true;
 						// For an ID shaped like USBSTOR\DISK&VEN_X&PROD_Y&REV_Z, part 1 is "VEN_X"
 						// and part 2 is "PROD_Y". The Substring calls below drop the 4- and
 						// 5-character prefixes. An ID with fewer than three '&' parts throws,
@@ -2225,7 +2215,7 @@ namespace AudioURT
 						usbDetailReq.Model = usbDetail.Model;
 						usbDetailReq.Size_GB = usbDetail.Size_GB;
 
-						bool result2 = false;
+						bool usbAllowed = false;
 						
 						// Checks run in a fixed order: manufacturer, then model, then size. Only
 						// the first failing one sets its flag, and the USB page picks its failure
@@ -2234,24 +2224,22 @@ namespace AudioURT
 						// detected model.
 						if (result.Where(x => x.Manufacturer.ToLower() == usbDetail.Manufacturer.ToLower()).Count() > 0)
 						{
-							var temp_result = new List<GetUSBConfigRequest>();
-							temp_result = result.Where(x => x.Manufacturer.ToLower() == usbDetail.Manufacturer.ToLower()).ToList();
-							if (temp_result.Where(x => x.Model.ToLower().Contains(usbDetail.Model.ToLower())).Count() > 0)
+							var sameManufacturer = result.Where(x => x.Manufacturer.ToLower() == usbDetail.Manufacturer.ToLower()).ToList();
+							if (sameManufacturer.Where(x => x.Model.ToLower().Contains(usbDetail.Model.ToLower())).Count() > 0)
 							{
-								List<GetUSBConfigRequest> temp_result2 = new List<GetUSBConfigRequest>();
 								// A listed configuration passes on size when its Size_GB minus 10
 								// is below the detected size. With a listed 16 and a detected 15,
 								// 6 < 15 passes. With a listed 64 and a detected 15, 54 < 15 fails
 								// and the size flag is set.
-								if ((temp_result.Where(x => x.Model.ToLower().Contains(usbDetail.Model.ToLower())).ToList()).Where(x => x.Size_GB - 10 < usbDetail.Size_GB).Count() > 0)
-									result2 = true;
+								if ((sameManufacturer.Where(x => x.Model.ToLower().Contains(usbDetail.Model.ToLower())).ToList()).Where(x => x.Size_GB - 10 < usbDetail.Size_GB).Count() > 0)
+									usbAllowed = true;
 								else check_size = 1;
 							}
 							else check_model = 1;
 						}
 						else check_manufacturer = 1;
 
-						if (result2)
+						if (usbAllowed)
 						{
 							USBResult = "True";
 							AudioURTWizard.NextEnabled = true;
@@ -2284,7 +2272,7 @@ namespace AudioURT
 						}
 					}
 					//Flag
-					test = false;
+					_usbPresent = false;
 					CallAssessmentWebService(AssessmentWebService.AssessmentType.GetRequirementUrl);
 				}
 			}
@@ -2292,7 +2280,7 @@ namespace AudioURT
 			{
 				// Nothing detected condition
 				MessageBox.Show("Error detecting USB drive. Please verify that you have sufficient permission to access USB drive.");
-				test = false;
+				_usbPresent = false;
 				CallAssessmentWebService(AssessmentWebService.AssessmentType.GetRequirementUrl);
 			}
 
@@ -2414,21 +2402,19 @@ namespace AudioURT
 								var link = new System.Windows.Forms.LinkLabel.Link { LinkData = "https://helpdesk.example/applicants/initial-system-assessment/" };
 								linkLabelForISA.Links.Clear();
 								linkLabelForISA.Links.Add(link);
-								LinkLabelLinkClickedEventHandler tempEventHandler = linkLabelForISAClick;
-								linkLabelForISA.LinkClicked -= tempEventHandler;
-								linkLabelForISA.LinkClicked += tempEventHandler;
+								linkLabelForISA.LinkClicked -= linkLabelForISAClick;
+								linkLabelForISA.LinkClicked += linkLabelForISAClick;
 							}
 							else
 							{
 								lblLoginScreenISAError.Visible = true;
 								lblLoginScreenISAError.Text = "It appears that this test is being run on a different computer that the Initial System Assessment was taken. Both tests need to run on the same computer that is intended to be used for work. Please run the Initial System Assessment test on this computer by following the below link . Once completed you can proceed to re-try this test.";
 								lblStartSessionError.Visible = false;
-								var link3 = new System.Windows.Forms.LinkLabel.Link { LinkData = "https://helpdesk.example/applicants/initial-system-assessment/" };
+								var link = new System.Windows.Forms.LinkLabel.Link { LinkData = "https://helpdesk.example/applicants/initial-system-assessment/" };
 								linkLabelLoginISA.Links.Clear();
-								linkLabelLoginISA.Links.Add(link3);
-								LinkLabelLinkClickedEventHandler tempEventHandler3 = linkLabelForISAClick;
-								linkLabelLoginISA.LinkClicked -= tempEventHandler3;
-								linkLabelLoginISA.LinkClicked += tempEventHandler3;
+								linkLabelLoginISA.Links.Add(link);
+								linkLabelLoginISA.LinkClicked -= linkLabelForISAClick;
+								linkLabelLoginISA.LinkClicked += linkLabelForISAClick;
 								linkLabelLoginISA.Visible = true;
 
 							}
@@ -2686,16 +2672,14 @@ namespace AudioURT
 		/// <returns></returns>
 		public int checkUUID(List<string> list)
 		{
-			var InternallyCreatedUUIDs = list;
-			var uuid = string.Empty;
 			var found = 0;
 
 			// get uuid from local machine
-			uuid = _uuidManager.GetUUID();
+			var uuid = _uuidManager.GetUUID();
 
-			if (InternallyCreatedUUIDs != null)
+			if (list != null)
 			{
-				foreach (var stringUUID in InternallyCreatedUUIDs)
+				foreach (var stringUUID in list)
 				{
 					// The comparison ignores case. A null list, no machine id or no match returns
 					// 0; any match returns 1.
