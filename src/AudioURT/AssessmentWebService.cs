@@ -6,7 +6,6 @@ using System.Linq;
 using System.Management;
 using AudioURT.Models;
 using AudioURT.Services;
-using AudioURT.Utility;
 using Newtonsoft.Json;
 using WUApiLib;
 using RemoteLogNet;
@@ -40,10 +39,6 @@ namespace AudioURT
 
         private static LogWriter _logWriter;
         private static RemoteLog _remoteLog;
-
-
-        private const string _rlExtTrackingId = "User readiness test";
-        private const string _rlAppName = "URT";
 
         public static LogWriter LogWriter { get => _logWriter; set => _logWriter = value; }
 
@@ -321,13 +316,12 @@ namespace AudioURT
         //-------------------------------------------------------------------------------------------
         public static AssessmentResult ProcessAssessmentInformation(ProcessERTAssessmentRequest data)
         {
-            TextLogWriter textLogWriter = new TextLogWriter();
             AssessmentResult result = new AssessmentResult();
             
             try
             {
                 ProcessERTAssessmentRequest dataRequest = new ProcessERTAssessmentRequest();
-                ProcessISAAssessmentResponse dataResponse = new ProcessISAAssessmentResponse();
+                ProcessISAAssessmentResponse dataResponse;
 
                 // Session, assessment type, language and UUID always come from this class's state.
                 // Only the measured values are copied from data, and any session or UUID in data
@@ -399,7 +393,6 @@ namespace AudioURT
             try
             {
                 _logWriter.WriteToLog("Getting list of allowed USB configurations");
-                GetUSBConfigRequest reqest = new GetUSBConfigRequest();
                 // If the service call fails, an empty list is returned instead of null, so callers
                 // can iterate it without checking.
                 getUSBReq = AssessmentServiceCall.GetUSBConfigurationList();
@@ -419,11 +412,10 @@ namespace AudioURT
         {
             try
             {
-                GetUSBRequirementRequest lookup = new GetUSBRequirementRequest();
                 _logWriter.WriteToLog("Getting list of allowed USB configurations");
-                // If the response is not a GetUSBRequirementRequest, the 'as' yields null, the
-                // access throws, and the method returns an empty string.
-                string url = (AssessmentServiceCall.getUSBRequirementLink(new GetUSBRequirementRequest { AppID = 1 }) as GetUSBRequirementRequest).Description;
+                // If the service answers null, the access throws, and the method returns an empty
+                // string.
+                string url = AssessmentServiceCall.getUSBRequirementLink(new GetUSBRequirementRequest { AppID = 1 }).Description;
                 return url;
             }
             catch
@@ -538,12 +530,11 @@ namespace AudioURT
         {
             List<DongleDetails> usageLi = new List<DongleDetails>();
             bool dongleNetConnectionFlag = false;
-            ManagementObjectSearcher searcher1 =
+            ManagementObjectSearcher searcher =
 new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapter");
 
-            ManagementObjectCollection queryCollection1 = searcher1.Get();
-            usageLi = new List<DongleDetails>();
-            foreach (ManagementObject mo in queryCollection1)
+            ManagementObjectCollection queryCollection = searcher.Get();
+            foreach (ManagementObject mo in queryCollection)
             {
                 DongleDetails dongleDetails = new DongleDetails();
 
@@ -659,9 +650,8 @@ new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapter");
         {
             try
             {
-                GetUSBRequirementRequest lookup = new GetUSBRequirementRequest();
                 _logWriter.WriteToLog("Getting list of allowed USB configurations");
-                string url = (AssessmentServiceCall.getUSBRequirementLink(new GetUSBRequirementRequest { AppID = 1 }) as  GetUSBRequirementRequest).Description;
+                string url = AssessmentServiceCall.getUSBRequirementLink(new GetUSBRequirementRequest { AppID = 1 }).Description;
                 return url;
             }
             catch

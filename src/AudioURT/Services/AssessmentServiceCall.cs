@@ -54,7 +54,7 @@ namespace AudioURT.Services
         /// <param name="request">GetUUIDAgentRequest Parameters</param>
         public static List<string> GetUUIDAgent(GetUUIDAgentRequest request)
         {
-            List<string> _email = new List<string>();
+            List<string> _uuid = new List<string>();
             string webApiUrlHost = ConfigurationSettings.AppSettings["WebApiUrlHostName"];
             string webApiUrlBranch = ConfigurationSettings.AppSettings["WebApiUrlBranch"];
 
@@ -69,7 +69,7 @@ namespace AudioURT.Services
 
                     var response = wb.UploadString(API_URL, _ser);
 
-                    _email = JsonConvert.DeserializeObject<List<string>>(response);
+                    _uuid = JsonConvert.DeserializeObject<List<string>>(response);
                 }
             }
             catch (Exception)
@@ -77,7 +77,7 @@ namespace AudioURT.Services
                 throw;
             }
 
-            return _email;
+            return _uuid;
         }
 
         /// <summary>

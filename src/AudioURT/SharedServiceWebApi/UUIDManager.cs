@@ -27,10 +27,8 @@ namespace AudioURT.SharedServiceWebApi
 
         public GenerateUUIDResponse GenerateUUID(string hardwareString)
         {
-            GenerateUUIDResponse response = new GenerateUUIDResponse();
-
-            // The request uses this literal hash value, not the hash given to the constructor.
-            var hash = new Hash { ApiHash = "YOUR_API_HASH" };
+            // The request uses the program's hash, not the hash given to the constructor.
+            var hash = new Hash { ApiHash = Constants.URT_APIHASH };
             var kv = new KeyValue();
             // The whole hardware string travels as a single entry under this key.
             kv.Key = "FullHardware";
@@ -44,8 +42,6 @@ namespace AudioURT.SharedServiceWebApi
             var generateUUIDRequest = new GenerateUUIDRequest();
             generateUUIDRequest.Hash = hash;
             generateUUIDRequest.StringPairBag = spb;
-
-            GenerateUUIDResponse generateUUIDResponse = new GenerateUUIDResponse();
 
             // Network and parse errors propagate to the caller unchanged.
             return AudioURT.SharedServiceWebApi.ApiCall.SharedServiceCall.GenerateUUID(generateUUIDRequest);
@@ -98,7 +94,6 @@ namespace AudioURT.SharedServiceWebApi
         /// </summary>
         public string GetUUID()
         {
-            string newUUID = string.Empty;
             GenerateUUIDResponse response = new GenerateUUIDResponse();
             try
             {
@@ -107,9 +102,8 @@ namespace AudioURT.SharedServiceWebApi
                 // identifier in place.
                 storedUuid = response.Identifier;
             }
-            catch (Exception innerException)
+            catch (Exception)
             {
-                var error = innerException.Message;
             }
 
             // When the call throws, response is still the empty object made above, so this yields
@@ -137,15 +131,15 @@ namespace AudioURT.SharedServiceWebApi
             {
                 byte b = bt[i];
                 int n, n1, n2;
-                n = (int)b;
+                n = b;
                 n1 = n & 15;
                 n2 = (n >> 4) & 15;
                 if (n2 > 9)
-                    s += ((char)(n2 - 10 + (int)'A')).ToString();
+                    s += ((char)(n2 - 10 + 'A')).ToString();
                 else
                     s += n2.ToString();
                 if (n1 > 9)
-                    s += ((char)(n1 - 10 + (int)'A')).ToString();
+                    s += ((char)(n1 - 10 + 'A')).ToString();
                 else
                     s += n1.ToString();
                 // The dash goes only between groups, never at the end.

@@ -32,10 +32,6 @@ namespace AudioURT.SharedServiceWebApi.ApiCall
                     + "&applicationName="
                     + WebUtility.UrlEncode(applicationDetailsRequest.ApplicationName);
 
-                // This JSON is never sent; the request goes out as a GET carrying only the query
-                // string.
-                var jsonString = JsonConvert.SerializeObject(applicationDetailsRequest);
-
                 using (var client = new WebClient())
                 {
                     client.Headers[HttpRequestHeader.ContentType] = "application/json";
