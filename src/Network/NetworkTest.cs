@@ -33,7 +33,7 @@ namespace AudioURT.Network
 
         public static CodecType G729 = new CodecType("G.729", 20, 11, 40, 10);
 
-        public static CodecType DEFAULT = new CodecType("G.729", 20, 11, 40, 10);
+        public static CodecType DEFAULT = G729;
 
         /// <summary>
         /// The match is exact and case-sensitive: "G711", "iLBC", "G.729". Any other name,
@@ -92,7 +92,7 @@ namespace AudioURT.Network
             // If every reply failed, the result is 0 instead of a division by zero.
             if (pingReplies.Count > packetLossSum)
             {
-                avgLatency = ((double)latencySum / (double)(pingReplies.Count - packetLossSum));
+                avgLatency = ((double)latencySum / (pingReplies.Count - packetLossSum));
             }
             else
             {
@@ -114,7 +114,7 @@ namespace AudioURT.Network
                 // ignore the first value 
                 if (lastRTT != 0)
                 {
-                    jitter += Math.Abs((double)(pingReply.RoundtripTime - lastRTT));
+                    jitter += Math.Abs(pingReply.RoundtripTime - lastRTT);
                 }
                 lastRTT = pingReply.RoundtripTime;
             }

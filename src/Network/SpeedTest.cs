@@ -21,14 +21,13 @@ namespace AudioURT.Network
             {
                 double st, finish, timeTaken, speed;
                 int length;
-                string str = string.Empty;
-                Uri defaultIp = new Uri(downloadUrl);
+                Uri downloadUri = new Uri(downloadUrl);
                 st = Math.Round(Convert.ToDouble(Environment.TickCount), 0);
 
                 using (var objWebClient = new WebClient())
                 {
                     objWebClient.Proxy = new WebProxy();
-                    speedTestData = objWebClient.DownloadData(defaultIp);
+                    speedTestData = objWebClient.DownloadData(downloadUri);
                     length = speedTestData.Length;
                 }
                 finish = Math.Floor(Convert.ToDouble(Environment.TickCount - st));
@@ -65,7 +64,7 @@ namespace AudioURT.Network
             double finish, st, timeTaken, speed;
             st = Math.Floor(Convert.ToDouble(Environment.TickCount));
       
-            Uri defaultIp = new Uri(uploadUrl);
+            Uri uploadUri = new Uri(uploadUrl);
             using (var objWebClient = new WebClient())
             {
 
@@ -90,11 +89,8 @@ namespace AudioURT.Network
 
                 byte[] reqformdata = objWebClient.Encoding.GetBytes(header);
 
-                byte[] response = objWebClient.UploadData(defaultIp,
+                objWebClient.UploadData(uploadUri,
                                                 "POST", reqformdata);
-
-                string result = System.Text.Encoding.UTF8.GetString(response,
-                                                  0, response.Length);
             }
 
             // The elapsed time also covers building the request and receiving the response.
