@@ -262,7 +262,7 @@ namespace AudioURT
                         return i;
                 }
             }
-            return -1;
+            return Win32.WAVE_MAPPER;
         }
         
         public static int GetWaveOutDeviceIdByName(string name)
@@ -277,7 +277,7 @@ namespace AudioURT
                         return i;
                 }
             }
-            return -1;
+            return Win32.WAVE_MAPPER;
         }
 
         public static List<string> winmmGetPlaybackNames()
@@ -401,18 +401,18 @@ namespace AudioURT
         public static void SetOutVolume(float value)
         {
             // controlVol between 0.0 and 10.0
-            uint val = (uint)(65535f * value / (float)10.0) & 0xFFFF;
+            uint val = (uint)(65535f * value / 10f) & 0xFFFF;
             // waveOutSetVolume takes the left channel in the low word and the right channel in the
             // high word.
-            uint dwVolume = (uint)(val | (val << 16));
+            uint dwVolume = val | (val << 16);
             Win32.waveOutSetVolume(IntPtr.Zero, dwVolume);
         }
 
         public static void SetInVolume(float value)
         {
             // controlVol between 0.0 and 10.0
-            uint val = (uint)(65535f * value / (float)10.0) & 0xFFFF;
-            uint dwVolume = (uint)(val | (val << 16));
+            uint val = (uint)(65535f * value / 10f) & 0xFFFF;
+            uint dwVolume = val | (val << 16);
         }
 
         //===============================================================
@@ -566,13 +566,13 @@ namespace AudioURT
             _playbackDevice = _devEnum.GetDefaultAudioEndpoint(NAudio.CoreAudioApi.DataFlow.Render, Role.Multimedia);
 
             // The scalar runs 0.0..1.0, so 0.75 becomes 75. Casting to int drops the fraction.
-            _masterVol = (int)(_playbackDevice.AudioEndpointVolume.MasterVolumeLevelScalar * (float)100);
+            _masterVol = (int)(_playbackDevice.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
 
             _playbackDevice.AudioEndpointVolume.OnVolumeNotification +=
                  new AudioEndpointVolumeNotificationDelegate(AudioEndpointVolume_OnVolumeNotification);
 
             _recDevice = _devEnum.GetDefaultAudioEndpoint(NAudio.CoreAudioApi.DataFlow.Capture, Role.Multimedia);
-            _fineVol = (int)(_recDevice.AudioEndpointVolume.MasterVolumeLevelScalar * (float)100);
+            _fineVol = (int)(_recDevice.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
             _recDevice.AudioEndpointVolume.OnVolumeNotification +=
                 new AudioEndpointVolumeNotificationDelegate(RecEndpointVolume_OnVolumeNotification);
         }
